@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.EventSystems;
+public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
+	
+	public static int done;
+	public RectTransform trRect;
+	Vector3 initPosition;
+	float tt=1;
+	void Start () {
+		initPosition=new Vector3(0,-200,0);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void OnEnable()
+	{
+		
+	}
+
+	public void OnPointerEnter(PointerEventData eventData)
+	{
+		StartCoroutine(LerpToInit());
+	}
+    
+	IEnumerator LerpToInit()
+	 {
+		float ttt=0;
+		done++;
+		AudioHandler.ado.PlayerA(33);
+		while(ttt<tt)
+		{
+			trRect.localPosition=Vector3.Lerp(trRect.position,initPosition,ttt/tt);
+			yield return null;
+			ttt+=Time.deltaTime;
+		}
+		if(done>=4)
+		{
+			DropHappyTeeth.progress[1]=true;
+			transform.parent.parent.parent.gameObject.SetActive(false);
+			AudioHandler.ado.AnimateA(4,new Vector3(0,0,0));
+			AudioHandler.ado.PlayerA(0);
+		}
+	 }
+}

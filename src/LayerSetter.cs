@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LayerSetter : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		particleSystem.renderer.sortingLayerID = LayerMask.NameToLayer("AboveAll");
+	}
+}

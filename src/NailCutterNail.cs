@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class NailCutterNail : MonoBehaviour , IPointerEnterHandler {
+	private bool goOn;
+	public Animator anim;
+	Transform ori;
+	NailCutterScript ncs;
+	void Start () {
+	
+		goOn = false;
+		ori = transform;
+		ncs = transform.GetComponentInParent<NailCutterScript>();
+
+	}
+	void Update () {
+		if(!goOn)return;
+		transform.position = Vector3.Lerp(transform.position
+		                                  , transform.position-new Vector3(0, 2, 0)
+		                                  , 3 * Time.deltaTime);
+	}
+	public void OnPointerEnter(PointerEventData eventData)
+	{
+		goOn = true;
+		Invoke ("Entered", 0.9f);
+		ncs.Progress ();
+	}
+	void Entered ()
+	{
+		gameObject.SetActive (false);
+
+	}
+
+
+	void OnDisable () {
+
+		transform.position = ori.position;
+
+	}
+
+}
