@@ -30,11 +30,10 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler, IPointerExitHandler,
 	void KeepDrawing()
 	{	
 		print("PPPPPPPPP"+ Input.mousePosition);
-		 // The end point is the pointer raised by one screen height. For example, y 200 on a 1080
-		 // screen gives 1280. vc0 stays at the press point.
-		 vc1 =Input.mousePosition + new Vector3(0,Screen.height,0);
+		 vc1 =Input.mousePosition;
 		 print("0\t" + vc0 + "\t\n1" + vc1);
 		DrawLine(tex,(int)(vc0.x),(int)(vc0.y),(int)(vc1.x),(int)(vc1.y),Color.red);
+		vc0 = vc1;
 		
 		// A new sprite is made every tick. SetPixel edits reach the GPU only when Apply runs on
 		// pointer up.

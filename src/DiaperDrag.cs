@@ -12,6 +12,8 @@ public class DiaperDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 	public void OnBeginDrag(PointerEventData eventData){
 		go = this.gameObject;
 		initial = transform.position;
+		m_DraggingIcon = gameObject;
+		m_DraggingPlane = transform as RectTransform;
 	}
 
 	

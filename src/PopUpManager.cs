@@ -81,7 +81,7 @@ public class PopUpManager : MonoBehaviour {
 	public void fSetxtureSave()
 	{
 		
-		BoardCanvas.SetActive(false);
+		StartCoroutine(Svaee());
 	}
 	IEnumerator Svaee()
 	{
@@ -90,6 +90,7 @@ public class PopUpManager : MonoBehaviour {
 		tex[0].Apply();
 		var sp = Sprite.Create(tex[0], new Rect(0, 0, tex[0].width, tex[0].height), new Vector2(0.5f, 0.5f));
 		iArtBoard.sprite = sp;
+		BoardCanvas.SetActive(false);
 	}
 	public void fIndexBoard(int ii)
 	{

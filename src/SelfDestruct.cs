@@ -4,7 +4,7 @@ public class SelfDestruct : MonoBehaviour {
 	
 	public void DestryyInvoke(float ii)
 	{
-		Invoke("gone", 1.5f);
+		Invoke("gone", ii);
 	}
 
 	public void gone ()

@@ -9,6 +9,7 @@ public class SpritePositionSetter : MonoBehaviour {
 	{
 		cam = Camera.main;
 		var a = cam.ScreenToWorldPoint(new Vector3(Screen.width*x, Screen.height*y,cam.farClipPlane));
+		transform.position = a;
 	}   
 	void Update () {}
 	
