@@ -47,6 +47,23 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 			JuiceMakerDropMe.isFilled = false;
 			return;
 		}
+		if (Application.loadedLevel == 2)
+		{
+			SceneManager.isPopUp = true;
+			switch (DragMe.go.name)
+			{
+					case "NailCutter":
+						nailPopUp.SetActive(true);
+						break;
+					case "Syrenge":
+						InjectionFill.SetActive(true);
+						break;
+					case "CCream":
+						gel.SetActive(true);
+						break;
+			}
+			return;
+		}
 		// Teeth Game
 		if (Application.loadedLevel==3)
 		{
