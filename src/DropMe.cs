@@ -50,8 +50,8 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 		// Teeth Game
 		if (Application.loadedLevel==3)
 		{
-			// Level 3: tools named "1" to "4" each open their own panel. Names outside that range
-			// do nothing except return.
+			// Level 3: tools named "1" to "4" each open their own panel; the salon's items mark a
+			// popup open and show theirs. Other names do nothing except return.
 			switch (DragMe.go.name)
 			{
 				case "1":
@@ -73,6 +73,31 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 				AudioHandler.ado.PlayerA(15);
 				dtoothClean.SetActive(true);
 					break;				
+
+				case "wComb":
+				ManagerSceneKittenCare.isPopUp = true;
+				wComb.SetActive(true);
+					break;
+
+				case "CombB":
+				ManagerSceneKittenCare.isPopUp = true;
+				CombBB.SetActive(true);
+					break;
+
+				case "Walkman":
+				ManagerSceneKittenCare.isPopUp = true;
+				walkman.SetActive(true);
+					break;
+
+				case "Plate":
+				ManagerSceneKittenCare.isPopUp = true;
+				FoodMenu.SetActive(true);
+					break;
+
+				case "Ribbon":
+				ManagerSceneKittenCare.isPopUp = true;
+				RibbonMenu.SetActive(true);
+					break;
 			}
 			return;
 		}
