@@ -54,6 +54,7 @@ public class DropZoneSPA : MonoBehaviour,IPointerEnterHandler,IEventSystemHandle
 			Destroy(faceDrop);
 			ShowerScript.currentActveItemID=5;
 			SpaManager.progress[2]=true;
+			SpaManager.progress[3]=true;
 		}
 		yield return null;
 	}
