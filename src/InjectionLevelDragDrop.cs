@@ -54,7 +54,7 @@ public class InjectionLevelDragDrop : MonoBehaviour, IEventSystemHandler, IBegin
 		{
 			InjectionLevelViewer.selfID.SetPosition(new Vector3(-2f,-1.5f,90),new Vector3(0,180,125));
 		}
-		if(gameObject.name=="Bandage"&&isSetOnArm)
+		if(gameObject.name=="Bandage"&&GameObject.Find("Injector").GetComponent<InjectionLevelDragDrop>().isSetOnArm)
 		{
 			InjectionLevelViewer.selfID.SetPosition(new Vector3(-2f,-1.5f,90),new Vector3(0,180,125));
 		}
