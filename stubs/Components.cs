@@ -89,7 +89,7 @@ namespace UnityEngine
 	{
 		/// <summary>The force added so far; there is no physics to move the body.</summary>
 		public Vector2 force;
-		public void AddForce(Vector2 f) => force += f;
+		public void AddForce(Vector2 f) => force = new Vector2(force.x + f.x, force.y + f.y);
 	}
 
 	public class ParticleSystem : Component { }

@@ -93,7 +93,6 @@ namespace UnityEngine
 		public GameObject gameObject => owner;
 		public Transform transform => owner.transform;
 		public override string name { get => owner.name; set => owner.name = value; }
-		public string tag => owner.tag;
 		public T GetComponent<T>() => owner.GetComponent<T>();
 		public T GetComponentInParent<T>()
 		{
@@ -139,8 +138,6 @@ namespace UnityEngine
 
 		public Transform parent { get => parentTransform; set => SetParent(value); }
 		public Transform root => parentTransform ? parentTransform.root : this;
-		public int childCount => children.Count;
-		public Transform GetChild(int index) => children[index];
 
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -200,7 +197,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Engine.now + time, rate = -1 });
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Engine.now + time, rate = repeatRate });
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.target == (object)this);
-		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null), methodName);
@@ -218,7 +214,7 @@ namespace UnityEngine
 			return co;
 		}
 		public void StopCoroutine(string methodName) { foreach (var co in Engine.coroutines.Where(c => c.owner == this && c.name == methodName)) co.done = true; }
-		public void StopAllCoroutines() { foreach (var co in Engine.coroutines.Where(c => c.owner == this)) co.done = true; }
+		internal void StopAllCoroutines() { foreach (var co in Engine.coroutines.Where(c => c.owner == this)) co.done = true; }
 
 		internal void Call(string methodName)
 		{
