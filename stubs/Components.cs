@@ -60,10 +60,7 @@ namespace UnityEngine
 		public float GetAlpha() => graphic.Alpha();
 	}
 
-	public class Collider2D : Behaviour
-	{
-		public Vector2 offset;
-	}
+	public class Collider2D : Behaviour { }
 
 	public class BoxCollider2D : Collider2D
 	{
@@ -72,16 +69,15 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		public static Collider2D OverlapPoint(Vector2 point)
+		// Of the enabled colliders whose box holds the point, the one with the lowest z.
+		public static Collider2D OverlapPoint(Vector2 point) => Engine.objects.Where(g => g.activeInHierarchy)
+			.SelectMany(g => g.components.OfType<BoxCollider2D>()).Where(b => b.enabled && Holds(b, point))
+			.OrderBy(b => b.transform.position.z).FirstOrDefault();
+
+		static bool Holds(BoxCollider2D b, Vector2 point)
 		{
-			foreach (var g in Engine.objects.Where(g => g.activeInHierarchy))
-				foreach (var b in g.components.OfType<BoxCollider2D>().Where(b => b.enabled))
-				{
-					Vector2 c = b.transform.position + (Vector3)b.offset;
-					var s = b.transform.lossyScale;
-					if (Math.Abs(point.x - c.x) <= b.size.x * s.x / 2 && Math.Abs(point.y - c.y) <= b.size.y * s.y / 2) return b;
-				}
-			return null;
+			Vector3 c = b.transform.position, s = b.transform.lossyScale;
+			return Math.Abs(point.x - c.x) <= b.size.x * s.x / 2 && Math.Abs(point.y - c.y) <= b.size.y * s.y / 2;
 		}
 	}
 
@@ -103,7 +99,6 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-		public Color color = Color.white;
 	}
 
 	public class ParticleRenderer : Renderer { }
@@ -151,8 +146,7 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture };
 	}
 
 	public class AudioClip : Object { }
@@ -186,7 +180,7 @@ namespace UnityEngine
 			if (layers == null)
 			{
 				layers = new Dictionary<string, int> { ["Default"] = 0, ["TransparentFX"] = 1, ["Ignore Raycast"] = 2, ["Water"] = 4, ["UI"] = 5 };
-				var file = Settings("TagManager.asset");
+				var file = Engine.Settings("TagManager.asset");
 				if (file != null)
 				{
 					var lines = File.ReadAllLines(file).SkipWhile(l => l.Trim() != "layers:").Skip(1).TakeWhile(l => l.TrimStart().StartsWith("-")).ToArray();
@@ -198,16 +192,6 @@ namespace UnityEngine
 				}
 			}
 			return layers.TryGetValue(layerName, out var l) ? l : -1;
-		}
-
-		static string Settings(string name)
-		{
-			for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-			{
-				var path = Path.Combine(dir.FullName, "ProjectSettings", name);
-				if (File.Exists(path)) return path;
-			}
-			return null;
 		}
 	}
 
@@ -251,7 +235,10 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneUtility
 	{
-		/// <summary>The scene names in build order: the menu first. "kitCare" is 5, the one level that src/ tests by name alone.</summary>
-		public static string[] buildScenes = { "Menu", "Level1", "Level2", "Level3", "Level4", "kitCare", "Level6", "Level7", "Level8" };
+		// The scenes in build order, from the project's ProjectSettings/EditorBuildSettings.asset.
+		static string[] scenes;
+
+		public static string GetScenePathByBuildIndex(int buildIndex) => (scenes ??= File.ReadAllLines(Engine.Settings("EditorBuildSettings.asset"))
+			.Select(l => l.Trim()).Where(l => l.StartsWith("path:")).Select(l => l.Substring(5).Trim()).ToArray())[buildIndex];
 	}
 }

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -21,8 +22,7 @@ namespace UnityEngine
 		public override bool Equals(object o) => o is Object x ? this == x : o == null && !this;
 		public override int GetHashCode() => base.GetHashCode();
 
-		public static Object Instantiate(Object original) => Engine.Clone(original, false, default, default);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, true, position, rotation);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 		public static void Destroy(Object obj) => Destroy(obj, 0);
 		public static void Destroy(Object obj, float t) { if (obj) Engine.destroys.Add((obj, Engine.now + t)); }
 	}
@@ -33,9 +33,7 @@ namespace UnityEngine
 		[NonSerialized] internal bool prefab;
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -136,10 +134,9 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => localEulerAngles; set => localEulerAngles = value; }
 		public Vector3 lossyScale => localScale;
 
-		public Transform parent { get => parentTransform; set => SetParent(value); }
+		public Transform parent => parentTransform;
 		public Transform root => parentTransform ? parentTransform.root : this;
 
-		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 world = position;
@@ -249,11 +246,10 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForSeconds { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+	public sealed class WaitForEndOfFrame { }
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
@@ -262,7 +258,6 @@ namespace UnityEngine
 		internal double resumeAt;
 		internal int resumeFrame;
 		internal bool atEndOfFrame;
-		internal Coroutine waitFor;
 
 		internal void Step()
 		{
@@ -270,14 +265,12 @@ namespace UnityEngine
 			Engine.Guard(() => more = routine.MoveNext());
 			if (!more || !owner) { done = true; return; }
 			object y = routine.Current;
-			waitFor = y as Coroutine;
 			atEndOfFrame = y is WaitForEndOfFrame;
 			resumeFrame = Engine.frame + (atEndOfFrame && Engine.inFrame ? 0 : 1);
 			resumeAt = y is WaitForSeconds w ? Engine.now + w.seconds : 0;
 		}
 
-		internal bool Due(bool endOfFrame) => !done && atEndOfFrame == endOfFrame && Engine.frame >= resumeFrame
-			&& Engine.now >= resumeAt && (waitFor == null || waitFor.done);
+		internal bool Due(bool endOfFrame) => !done && atEndOfFrame == endOfFrame && Engine.frame >= resumeFrame && Engine.now >= resumeAt;
 	}
 
 	public static class Debug
@@ -308,7 +301,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
-		public static string loadedLevelName => SceneManagement.SceneUtility.buildScenes[loadedLevel];
+		public static string loadedLevelName => Path.GetFileNameWithoutExtension(SceneManagement.SceneUtility.GetScenePathByBuildIndex(loadedLevel));
 		public static void LoadLevel(int index) => Engine.levelToLoad = index;
 	}
 
@@ -408,6 +401,17 @@ namespace UnityEngine
 		internal static int frame;
 		internal static bool inFrame;
 
+		// A file of the project's settings, ProjectSettings/ in a folder above the running program.
+		internal static string Settings(string name)
+		{
+			for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+			{
+				var path = Path.Combine(dir.FullName, "ProjectSettings", name);
+				if (File.Exists(path)) return path;
+			}
+			return null;
+		}
+
 		internal class Invocation { internal MonoBehaviour target; internal string method; internal double due; internal float rate; }
 
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -466,7 +470,7 @@ namespace UnityEngine
 
 		// Instantiate: copies the hierarchy with its components and their fields; a reference into the original
 		// hierarchy points at the copy.
-		internal static Object Clone(Object original, bool place, Vector3 position, Quaternion rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			var source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
@@ -476,15 +480,15 @@ namespace UnityEngine
 			copy.prefab = false;
 			copy.name = source.name + "(Clone)";
 			copy.transform.parentTransform = null;
-			copy.transform.localPosition = place ? position : source.transform.position;
-			copy.transform.localRotation = place ? rotation : source.transform.rotation;
+			copy.transform.localPosition = position;
+			copy.transform.localRotation = rotation;
 			Refresh(copy);
 			return map[original];
 		}
 
 		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
 		{
-			var g = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			var g = new GameObject(source.name) { tag = source.tag };
 			if (source.transform is RectTransform) g.transform.BecomeRect();
 			g.SetActiveQuietly(source.activeSelf);
 			map[source] = g;
@@ -515,10 +519,6 @@ namespace UnityEngine
 					var copy = (Array)a.Clone();
 					for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
 					return copy;
-				case IList l when value.GetType().IsGenericType:
-					var list = (IList)Activator.CreateInstance(value.GetType());
-					foreach (var e in l) list.Add(Remap(e, map));
-					return list;
 				default: return value;
 			}
 		}

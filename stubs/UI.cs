@@ -49,15 +49,12 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 	}
 }
 
 namespace UnityEngine.EventSystems
 {
-	public class BaseEventData { }
-
-	public class PointerEventData : BaseEventData
+	public class PointerEventData
 	{
 		public Vector2 position;
 		public GameObject pointerEnter;

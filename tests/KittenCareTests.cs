@@ -15,6 +15,7 @@ public class KittenCareTests
 		m.text2D = Sprites(3);
 		kit = Go("Kitten");
 		ka = kit.AddComponent<Animator>();
+		kit.AddComponent<BoxCollider2D>().size = new Vector2(20, 20);
 		k = kit.AddComponent<KittenAnimation>();
 		k.feedShow = Go("feed", kit);
 		Make<SpriteRenderer>("Toy", kit);
