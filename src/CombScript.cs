@@ -47,7 +47,7 @@ public class CombScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHandl
 	}
 	public  void OnPointerExit(PointerEventData eventData)
 	{
-		CancelInvoke();
+		CancelInvoke("Handle");
 		AudioHandler.ado.StopA();
 	}
 }

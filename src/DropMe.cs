@@ -39,15 +39,15 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 
 	public void OnPointerEnter(PointerEventData eventData)
 	{
-		// Level 2: dropping the glass while juice is filled plays sipping. Clearing the flag means
+		// Level 6: dropping the glass while juice is filled plays sipping. Clearing the flag means
 		// one fill gives one sip.
-		if (Application.loadedLevel==2 && JuiceMakerDropMe.isFilled == true && DragMeSolo.go.name == "Glass")
+		if (Application.loadedLevel==6 && JuiceMakerDropMe.isFilled == true && DragMeSolo.go.name == "Glass")
 		{
 			GameObject.Find("JuicerBase").GetComponent<JuiceMakerDropMe>().Sipping();
 			JuiceMakerDropMe.isFilled = false;
 			return;
 		}
-		if (Application.loadedLevel == 2)
+		if (Application.loadedLevel == 2 && DragMe.go)
 		{
 			SceneManager.isPopUp = true;
 			switch (DragMe.go.name)

@@ -17,7 +17,7 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
 	}
 	void OnEnable()
 	{
-		
+		done = 0;
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)

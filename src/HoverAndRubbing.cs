@@ -95,6 +95,7 @@ public class HoverAndRubbing : MonoBehaviour, IPointerEnterHandler, IPointerExit
         {
             // The towel path runs in either mode. The parent is hidden last, at 3 s, because these
             // coroutines run on this object and would stop once its parent is inactive.
+            StopCoroutine("TimerForHover");
             rubbingTowerl.SetActive(true);
             StartCoroutine(StateSwapper(rubbingTowerl, false, 2f));
             StartCoroutine(StateSwapper(goSetActive, false, 2f));

@@ -141,7 +141,6 @@ public class DentistTests
 
 	void Floss()
 	{
-		HappyParticleHover.done = 0;
 		P.Drag(it[1], h.gameObject);
 		True(h.flossPop.activeSelf);
 		foreach (var p in ps.Skip(1)) P.Enter(p.gameObject);
@@ -161,7 +160,7 @@ public class DentistTests
 	}
 
 	[Fact] public void H1_Brush() { Happy(); Brush1(); }
-	[Fact] public void H2_Floss() { Happy(); Floss(); }
+	[Fact] public void H2_Floss() { Happy(); Floss(); Happy(); Floss(); }
 	[Fact] public void H3_Mouthwash() { Happy(); Wash(); }
 	[Fact] public void H4_Complete() { Happy(); Brush1(); Floss(); Wash(); Host.Frame(); True(h.lvlComplete.activeSelf); Equal(1, PlayerPrefs.GetInt("levelAvailable")); }
 }

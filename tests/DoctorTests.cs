@@ -12,7 +12,7 @@ public class DoctorTests
 	void Scene()
 	{
 		Start(2);
-		JuiceMakerDropMe.isFilled = InjectionScript.isFilled = false;
+		InjectionScript.isFilled = false; JuiceMakerDropMe.isFilled = true; // juice made before
 		var c = Make<Canvas>("V").gameObject;
 		GameObject O(string n) => Go(n, null, false);
 		GameObject D(string n) => Make<DragMe>(n, c).gameObject;
@@ -39,7 +39,7 @@ public class DoctorTests
 	[Fact] public void D1_UltrasoundGel()
 	{
 		Scene();
-		du.OnBeginDrag(E); Assert.True(SceneManager.progress[0] && ult.activeSelf);
+		du.OnBeginDrag(E); Assert.True(SceneManager.progress[0] && ult.activeSelf); Enter(kit);
 		du.OnEndDrag(E); Assert.False(ult.activeSelf);
 		Drag(cc, kit); hd.SendMessage("OnMouseEnter"); Host.Frame();
 		Assert.True(gel.activeSelf && tube.activeSelf && gels[0].activeSelf && blur.activeSelf && !pic.activeSelf);

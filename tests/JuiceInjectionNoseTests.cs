@@ -42,7 +42,7 @@ public class JuiceInjectionNoseTests
 	}
 	[Fact] public void J2_Sipping()
 	{
-		var j = Juice(2); var gm = Play.Go("GlassMouth"); var g = M<DragMeSolo>("Glass").gameObject; var d = M<DropMe>("Mouth").gameObject;
+		var j = Juice(6); var gm = Play.Go("GlassMouth"); var g = M<DragMeSolo>("Glass").gameObject; var d = M<DropMe>("Mouth").gameObject;
 		Host.Frame(); JuiceMakerDropMe.isFilled = true;
 		Play.Drag(g, d);
 		F(2.4f); True(gm.activeSelf && j.holders[5].canvasRenderer.GetAlpha() == 0);

@@ -33,7 +33,7 @@ public class KittenCareTests
 		pc.kit = Make<Animator>("K1", d.cream);
 		var cv = Make<Canvas>("Canvas", d.cream).gameObject;
 		for (int i = 0; i < 3; i++) Make<Stain>("s" + i, cv).gameObject.AddComponent<Image>();
-		d.DragableFeeder = fc = Go("FeederCanvas");
+		d.DragableFeeder = fc = Go("FeederCanvas", null, false);
 		m2 = Make<DragMe>("MilkPack2", fc).gameObject;
 		var mp = Make<MilkPack>("MilkPack");
 		pack = mp.gameObject;

@@ -119,7 +119,7 @@ public class SalonTests
 		Assert.True(cat[2].activeSelf && cbar[1].activeSelf);
 		Play.Frames(0.6f);
 		Assert.True(cat[3].activeSelf && cbar[2].activeSelf);
-		Play.Frames(1);
+		Play.Frames(0.2f); Play.Exit(comb); Play.Frames(0.8f);
 		Assert.True(M.progress[3]);
 		Play.Frames(1.5f);
 		Assert.False(cb.activeSelf);

@@ -97,7 +97,7 @@ public class SpaTests
 	public void P6_Complete()
 	{
 		Spa(); Rub(0); Shower(); Rub(1); Shower(); Drops(2.1f);
-		var a = h[2].gameObject; Play.Drag(I[4], a); Play.Exit(a); Play.Frames(3.1f);
+		var a = h[2].gameObject; Play.Drag(I[4], a); Play.Frames(2.5f); Play.Exit(a); Play.Frames(0.6f);
 		Assert.False(z.faceDrop.activeSelf || z.popUpTowel.activeSelf);
 		Play.Drag(I[5], K); Play.Drag(I[5], K); Host.Frame();
 		Assert.True(L.activeSelf); Assert.Equal(1, PlayerPrefs.GetInt("levelAvailable"));
