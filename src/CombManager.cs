@@ -15,7 +15,7 @@ public class CombManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(!ManagerSceneKittenCare.isPopUp)Start2();
+		if(!ManagerSceneKittenCare.isPopUp)DeActive();
 		
 	}
 

@@ -21,7 +21,11 @@ public class DrawQuad : MonoBehaviour {
 		int[] tri = new int[6] { 0, 1, 2, 3, 2, 1 };
 		mesh.triangles = tri;
 		
-		Vector2[] uv = new Vector2[4] {
+		Vector2[] uv = new Vector2[8] {
+			new Vector2(0, 1),
+			new Vector2(1, 1),
+			new Vector2(0, 0),
+			new Vector2(1, 0),
 			new Vector2(0, 1),
 			new Vector2(1, 1),
 			new Vector2(0, 0),

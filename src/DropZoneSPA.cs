@@ -33,7 +33,7 @@ public class DropZoneSPA : MonoBehaviour,IPointerEnterHandler,IEventSystemHandle
 			StartCoroutine(Shake());
 			return;
 		}
-		if(ShowerScript.goSelf.name=="Cucumber")
+		if(ShowerScript.goSelf.name=="Cucumber"&&i<cucumber.Length)
 		{
 			AudioHandler.ado.PlayerA(32);
 			cucumber[i].SetActive(true);

@@ -79,7 +79,8 @@ public class HappyDragAble : MonoBehaviour, IEventSystemHandler, IBeginDragHandl
 	
 	public void OnEndDrag(PointerEventData eventData)
 	{
-		aPointer.SetActive(false);
+		if(aPointer)
+			aPointer.SetActive(false);
 		goSelf=null;
 		StartCoroutine(LerpToInit());
 		cg.blocksRaycasts=true;

@@ -7,6 +7,7 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
 	public RectTransform trRect;
 	Vector3 initPosition;
 	float tt=1;
+	bool isHovered;
 	void Start () {
 		initPosition=new Vector3(0,-200,0);
 	}
@@ -18,10 +19,13 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
 	void OnEnable()
 	{
 		done = 0;
+		isHovered = false;
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)
 	{
+		if(isHovered)return;
+		isHovered = true;
 		StartCoroutine(LerpToInit());
 	}
     
@@ -32,7 +36,7 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
 		AudioHandler.ado.PlayerA(33);
 		while(ttt<tt)
 		{
-			trRect.localPosition=Vector3.Lerp(trRect.position,initPosition,ttt/tt);
+			trRect.localPosition=Vector3.Lerp(trRect.localPosition,initPosition,ttt/tt);
 			yield return null;
 			ttt+=Time.deltaTime;
 		}

@@ -17,7 +17,7 @@ public class InjectionDrop : MonoBehaviour, IEventSystemHandler ,IDropHandler
 	}
 	public void OnDrop(PointerEventData eventData)
 	{
-		if(nameToReceiverFrom!=""&&nameToReceiverFrom!=InjectionLevelDragDrop.selfID.name)
+		if(!InjectionLevelDragDrop.selfID||nameToReceiverFrom!=""&&nameToReceiverFrom!=InjectionLevelDragDrop.selfID.name)
 		{
 			return;
 		}

@@ -70,6 +70,6 @@ public class KittenAnimation : MonoBehaviour {
 	public static void IncrementComp() {
 		ManagerScript.completionDone++;
 
-		print("" + ManagerScript.completionDone++);
+		print("" + ManagerScript.completionDone);
 	}
 	}

@@ -4,6 +4,6 @@ public class LayerSetter : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		particleSystem.renderer.sortingLayerID = LayerMask.NameToLayer("AboveAll");
+		particleSystem.renderer.sortingLayerName = "AboveAll";
 	}
 }

@@ -4,6 +4,6 @@ public class LayerSetterParticleRenderer : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GetComponent<ParticleRenderer>().sortingLayerID = LayerMask.NameToLayer("AboveAll");
+		GetComponent<ParticleRenderer>().sortingLayerName = "AboveAll";
 	}
 }

@@ -23,7 +23,7 @@ public Sprite[] upper;
 		print ("BB"+"enter");
 		print ("enter");
 		referenceTime = Time.time;
-		// Polls every 0.02 s; each new entry resets referenceTime and adds another repeating call.
+		// Polls every 0.02 s while the pointer stays; each new entry resets referenceTime.
 		InvokeRepeating ("SpriteChanger", 0, 0.02f);
 	}
 
@@ -67,6 +67,7 @@ public Sprite[] upper;
 	
 	public void OnPointerExit (PointerEventData eventData)
 	{
+		CancelInvoke ("SpriteChanger");
 	}
 	
 #endregion

@@ -4,12 +4,12 @@ using UnityEngine.EventSystems;
 public class NailCutterNail : MonoBehaviour , IPointerEnterHandler {
 	private bool goOn;
 	public Animator anim;
-	Transform ori;
+	Vector3 ori;
 	NailCutterScript ncs;
 	void Start () {
 	
 		goOn = false;
-		ori = transform;
+		ori = transform.position;
 		ncs = transform.GetComponentInParent<NailCutterScript>();
 
 	}
@@ -21,6 +21,7 @@ public class NailCutterNail : MonoBehaviour , IPointerEnterHandler {
 	}
 	public void OnPointerEnter(PointerEventData eventData)
 	{
+		if(goOn)return;
 		goOn = true;
 		Invoke ("Entered", 0.9f);
 		ncs.Progress ();
@@ -34,7 +35,7 @@ public class NailCutterNail : MonoBehaviour , IPointerEnterHandler {
 
 	void OnDisable () {
 
-		transform.position = ori.position;
+		transform.position = ori;
 
 	}
 

@@ -11,6 +11,7 @@ public class TeethScript : MonoBehaviour,IPointerEnterHandler,IPointerExitHandle
 	/// Static count shared by both teeth; the task completes when two falls have landed.
 	/// </summary>
 	public static int done=0;
+	bool isFalling;
 	void Start () {
 		done = 0;
 
@@ -37,6 +38,8 @@ public class TeethScript : MonoBehaviour,IPointerEnterHandler,IPointerExitHandle
 	{
 
 		anim.Play ("Rench");
+		if (isFalling) return;
+		isFalling = true;
 		StartCoroutine (fadeIn ());
 
 
@@ -63,7 +66,7 @@ public class TeethScript : MonoBehaviour,IPointerEnterHandler,IPointerExitHandle
 			yield return null;
 		}
 		tUpperFinal.color=new Color(1,1,1,1);
-		// Each fall adds one, so hovering the same tooth again counts again.
+		// Each tooth falls once, so each adds one.
 		done ++;
 		print ("done\t"+done);
 		CounterPart.SetActive (true);

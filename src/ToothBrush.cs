@@ -97,6 +97,7 @@ public class ToothBrush : MonoBehaviour, IPointerEnterHandler,IPointerExitHandle
 	
 	public void OnPointerExit (PointerEventData eventData)
 	{
+		CancelInvoke ("SpriteChanger");
 		AudioHandler.ado.StopA ();
 	}
 	

@@ -94,6 +94,18 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public int sortingLayerID;
+
+		/// <summary>Sets sortingLayerID to the uniqueID of the named sorting layer in ProjectSettings/TagManager.asset (0, Default, when none).</summary>
+		public string sortingLayerName
+		{
+			set
+			{
+				var file = Engine.Settings("TagManager.asset");
+				var lines = file == null ? new string[0] : File.ReadAllLines(file).Select(l => l.Trim()).ToArray();
+				int i = Array.IndexOf(lines, "- name: " + value);
+				sortingLayerID = i < 0 ? 0 : int.Parse(lines[i + 1].Substring("uniqueID:".Length));
+			}
+		}
 	}
 
 	public class SpriteRenderer : Renderer
@@ -168,31 +180,6 @@ namespace UnityEngine
 		/// <summary>The state last played.</summary>
 		public string state { get; private set; }
 		public void Play(string stateName) => state = stateName;
-	}
-
-	public struct LayerMask
-	{
-		// Unity's built-in layers, then the project's own from ProjectSettings/TagManager.asset.
-		static Dictionary<string, int> layers;
-
-		public static int NameToLayer(string layerName)
-		{
-			if (layers == null)
-			{
-				layers = new Dictionary<string, int> { ["Default"] = 0, ["TransparentFX"] = 1, ["Ignore Raycast"] = 2, ["Water"] = 4, ["UI"] = 5 };
-				var file = Engine.Settings("TagManager.asset");
-				if (file != null)
-				{
-					var lines = File.ReadAllLines(file).SkipWhile(l => l.Trim() != "layers:").Skip(1).TakeWhile(l => l.TrimStart().StartsWith("-")).ToArray();
-					for (int i = 0; i < lines.Length; i++)
-					{
-						var n = lines[i].Trim().Substring(1).Trim();
-						if (n != "") layers[n] = i;
-					}
-				}
-			}
-			return layers.TryGetValue(layerName, out var l) ? l : -1;
-		}
 	}
 
 	public static class PlayerPrefs

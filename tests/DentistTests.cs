@@ -77,6 +77,7 @@ public class DentistTests
 		False(bg.activeSelf); Equal("ToothBrushAnimation", tb.anim.state);
 		P.Frames(2.6f);
 		True(bg.activeSelf); Equal(tb.brushFill[0], tb.brush.sprite);
+		P.Hover(tb.gameObject, .5f); P.Frames(3.1f); Equal(tb.upper[1], tb.upperImage.sprite);
 		P.Enter(tb.gameObject);
 		P.Frames(1.5f); Equal(tb.upper[2], tb.upperImage.sprite);
 		P.Frames(1.6f); P.Exit(tb.gameObject);
@@ -91,10 +92,11 @@ public class DentistTests
 		Host.Frame();
 		GameObject a = th[0].gameObject, b = th[1].gameObject;
 		P.Enter(a); Equal("Rench", th[0].anim.state);
-		P.Exit(a); P.Enter(b);
+		P.Exit(a); P.Enter(a);
 		P.Frames(1.9f); Equal(0, a.transform.localPosition.y);
 		P.Frames(1.8f);
-		True(a.transform.localPosition.y < -100);
+		True(a.transform.localPosition.y < -100); False(D[3]);
+		P.Enter(b); P.Frames(3.7f);
 		True(th[0].CounterPart.activeSelf); True(th[1].CounterPart.activeSelf); True(D[3]); False(chg.activeSelf);
 	}
 
@@ -144,6 +146,7 @@ public class DentistTests
 		P.Drag(it[1], h.gameObject);
 		True(h.flossPop.activeSelf);
 		foreach (var p in ps.Skip(1)) P.Enter(p.gameObject);
+		P.Enter(ps[1].gameObject);
 		P.Frames(1.1f); False(H[1]);
 		P.Enter(ps[0].gameObject);
 		P.Frames(1.1f);
@@ -152,6 +155,7 @@ public class DentistTests
 
 	void Wash()
 	{
+		it[2].GetComponent<HappyDragAble>().aPointer = null;
 		P.Drag(it[2], h.gameObject);
 		True(h.mouthWash.activeSelf);
 		P.Frames(4.1f);

@@ -78,7 +78,7 @@ public class DoctorTests
 		Scene();
 		Drag(nc, kit); Host.Frame(); Assert.True(np.activeSelf);
 		var y = nails[0].transform.position.y;
-		Enter(nails[0]); Frames(0.5f);
+		Enter(nails[0]); Frames(0.5f); Enter(nails[0]);
 		Assert.True(nails[0].transform.position.y < y && bars[1].activeSelf);
 		Frames(0.5f); Assert.False(nails[0].activeSelf);
 		foreach (var x in nails[1..]) Enter(x);

@@ -100,7 +100,7 @@ public class RoomAndPartsTests
 		var r = Play.Make<ParticleSystem>("A").gameObject.AddComponent<Renderer>(); r.gameObject.AddComponent<LayerSetter>();
 		var q = Play.Make<LayerSetterParticleRenderer>("B").gameObject.AddComponent<ParticleRenderer>();
 		Host.Frame();
-		Assert.Equal(8, r.sortingLayerID); Assert.Equal(8, q.sortingLayerID);
+		Assert.Equal(1164219925, r.sortingLayerID); Assert.Equal(1164219925, q.sortingLayerID);
 	}
 	[Fact] public void C5_DrawQuad()
 	{
@@ -108,7 +108,7 @@ public class RoomAndPartsTests
 		var m = Play.Make<DrawQuad>("Q").GetComponent<MeshFilter>();
 		Host.Frame();
 		var q = m.mesh;
-		Assert.Equal(new[] { 0, 1, 2, 3, 2, 1 }, q.triangles); Assert.Equal((8, 4, 8), (q.vertices.Length, q.uv.Length, q.normals.Length));
+		Assert.Equal(new[] { 0, 1, 2, 3, 2, 1 }, q.triangles); Assert.Equal((8, 8, 8), (q.vertices.Length, q.uv.Length, q.normals.Length));
 	}
 	[Fact] public void C6_iTweenAnimation()
 	{

@@ -110,6 +110,9 @@ public class SalonTests
 		Build();
 		Drag("CombB");
 		Assert.True(cb.activeSelf && cat[0].activeSelf);
+		Play.Drag(Item("Plate")); Host.Frame();
+		Assert.False(cb.activeSelf || M.progress[3]);
+		Drag("CombB");
 		Play.Hover(comb, 0.5f);
 		Assert.False(au.audio.isPlaying || M.progress[3]);
 		Play.Enter(comb);
