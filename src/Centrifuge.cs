@@ -49,12 +49,12 @@ public class Centrifuge : MonoBehaviour,IDropHandler, IPointerClickHandler{
 		PopUp.SetActive(true);
 		AudioHandler.ado.PlayerA(5, false);
 
-		Invoke("dedede", 3);
+		Invoke("DeActive", 3);
 		// Marks task 1 in SceneManager.progress once the spin ends.
 		SceneManager.progress[1] = true;	
 	}
 
-	void dedede(){
+	void DeActive(){
 		animInjection.gameObject.SetActive(false);
 	
 		img.sprite = spriteE;

@@ -30,13 +30,13 @@ public class DiaperScript : MonoBehaviour {
 			Collider2D hit = Physics2D.OverlapPoint(touchPos);
 			if(hit != null && hit.name.Contains("diaper")) {
 
-				Vector3 ya = hit.transform.localEulerAngles;
-				StartCoroutine(RotatorDD (ya, new Vector3(0, 180, 0), hit.transform));
+				Vector3 angles = hit.transform.localEulerAngles;
+				StartCoroutine(RotateDiaper (angles, new Vector3(0, 180, 0), hit.transform));
 			}	
 		}
 	}
 
-	IEnumerator RotatorDD(Vector3 from, Vector3 to, Transform obj){
+	IEnumerator RotateDiaper(Vector3 from, Vector3 to, Transform obj){
 		for (float i = 0; i / tt <= 1; i += Time.deltaTime) {
 			obj.localEulerAngles = Vector3.Lerp(from , to, i/tt);
 			yield return new WaitForSeconds(0);

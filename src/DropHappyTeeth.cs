@@ -48,7 +48,7 @@ public class DropHappyTeeth : MonoBehaviour,IPointerEnterHandler,IEventSystemHan
 				break;
 			case "MouthWash":
 				mouthWash.SetActive(true);
-				Invoke("mouthWashDD",4);
+				Invoke("MouthWashDone",4);
 			break;
 			case "Brush":break;
 				
@@ -57,14 +57,14 @@ public class DropHappyTeeth : MonoBehaviour,IPointerEnterHandler,IEventSystemHan
 	public void BrushClick()
 	{
 		brushAnim.GetComponent<Animator>().Play("HappyTeethBrushPasteAnimation");
-		Invoke("setActive",3);
+		Invoke("ShowBrushPopUp",3);
 	}
-	void setActive()
+	void ShowBrushPopUp()
 	{
 		brushPop.SetActive(true);
 		brushAnim.GetComponent<Animator>().Play("New State");
 	}
-	void mouthWashDD()
+	void MouthWashDone()
 	{
 		progress[2]=true;
 		AudioHandler.ado.AnimateA(2,new Vector3(0,-3,0));

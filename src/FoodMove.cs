@@ -22,10 +22,10 @@ public class FoodMove : MonoBehaviour {
 
 	public void DeActivate()
 	{
-		Invoke("dd", 0.8f);
+		Invoke("Burst", 0.8f);
 	}
 
-	void dd ()
+	void Burst ()
 	{
 		GameObject a = Instantiate(particles, MoveTo.transform.position, Quaternion.identity) as GameObject;
 		a.transform.GetComponent<SelfDestruct>().DestryyInvoke(1);

@@ -52,12 +52,12 @@ public class GelScript : MonoBehaviour , IPointerEnterHandler, IPointerExitHandl
 			timer = Time.time;
 			// Polls every 0.2 s. Stage 1 shows after 1 s. After 2 s, stage 2 shows and the tube
 			// hides. After 3 s neither branch runs, but polling continues until GelReset.
-			InvokeRepeating("Invoked",0, 0.2f) ;
+			InvokeRepeating("StepGel",0, 0.2f) ;
 			
 	}
 
 
-	void Invoked() 
+	void StepGel() 
 	{
 		if (Time.time >= (timer + 1) && Time.time < (timer+2)){
 			ActiveManager(1, gels);

@@ -31,7 +31,7 @@ public class HappyTeethBrushing :MonoBehaviour, IPointerEnterHandler,IEventSyste
 	
 	public void OnPointerEnter(PointerEventData eventData)
 	{
-		InvokeRepeating("InvokedMethod",0,0.02f);
+		InvokeRepeating("FillFoam",0,0.02f);
 		{
 			if(brush.activeSelf)
 			{
@@ -39,7 +39,7 @@ public class HappyTeethBrushing :MonoBehaviour, IPointerEnterHandler,IEventSyste
 			}
 		}
 	}
-	void  InvokedMethod()
+	void  FillFoam()
 	{
 		if(isFoamFull||selImage.color.a>=1)
 		{

@@ -19,11 +19,11 @@ public class HoverDetect : MonoBehaviour {
 				ppp.SetActive(true);
 				AudioHandler.ado.PlayerA(0);
 				gs.transform.GetComponent<GelScript>().GelReset();
-				Invoke("dddd",3);
+				Invoke("HidePicture",3);
 				transform.parent.gameObject.SetActive(false);
          
 	}
-	void dddd()
+	void HidePicture()
 	{
 		ppp.SetActive(false);
 	}

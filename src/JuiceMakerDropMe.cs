@@ -81,17 +81,17 @@ public class JuiceMakerDropMe : MonoBehaviour, IDropHandler {
 		holders[0].CrossFadeAlpha(0.0f, 1.5f, false);
 		holders[1].CrossFadeAlpha(0.0f, 1.5f, false);
 
-		Invoke("ResetAnimation", 3.0f);
+		Invoke("PourGlass", 3.0f);
 	}
 
-	void ResetAnimation(){
+	void PourGlass(){
 		Sprite act = transform.Find("Jug").GetComponent<Image>().sprite;
 		holders[3].sprite = act;
 		anim.Play("PourGlass");
-		Invoke("ResetAnimation22",3.0f);
+		Invoke("GlassFilled",3.0f);
 	}
 
-	void ResetAnimation22(){
+	void GlassFilled(){
 		holders[2].sprite = glass[0];
 		isFilled = true;
 		anim.Play("New State");
@@ -110,10 +110,10 @@ public class JuiceMakerDropMe : MonoBehaviour, IDropHandler {
 		
 		holders[5].CrossFadeAlpha(0.0f, 2.0f, false);
 		
-		Invoke("Dedede", 2.5f);
+		Invoke("FinishSipping", 2.5f);
 	}
 
-	void Dedede(){
+	void FinishSipping(){
 		GameObject.Find("GlassMouth").SetActive(false);
 		lvlComplete.SetActive(true);
 	}

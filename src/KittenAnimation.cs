@@ -55,14 +55,14 @@ public class KittenAnimation : MonoBehaviour {
 	public void activateFeed(){
 		feedShow.SetActive(true);
 		// The feed image stays visible for 3 s.
-		Invoke("dddd", 3);
+		Invoke("DeactivateFeed", 3);
 	}
 
 	public void DeactivateNose(){
 		nosee.SetActive(false);
 	}
 
-	void dddd(){
+	void DeactivateFeed(){
 		feedShow.SetActive(false);
 		
 	}

@@ -81,9 +81,9 @@ public class PopUpManager : MonoBehaviour {
 	public void fSetxtureSave()
 	{
 		
-		StartCoroutine(Svaee());
+		StartCoroutine(SaveTexture());
 	}
-	IEnumerator Svaee()
+	IEnumerator SaveTexture()
 	{
 		yield return new WaitForEndOfFrame();
 		tex[0].ReadPixels(new Rect(Screen.width * 0.06f ,Screen.height *0.5f, Screen.width*0.99f, Screen.height*0.38f), 0 , 0);

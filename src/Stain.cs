@@ -18,10 +18,10 @@ float time;
 		// The alpha target is the time summed over enters, each adding one frame's delta.
 		GetComponent<Image>().CrossFadeAlpha(time,1.0f,false);
 		AudioHandler.ado.PlayerA(4);
-			Invoke("des",1);
+			Invoke("Remove",1);
 	}
 
-	void des(){
+	void Remove(){
 		pp.i+= 1;
 		// Destroy takes effect at the end of the frame, so transform.root is still reachable
 		// below.

@@ -40,13 +40,13 @@ public class TeethScript : MonoBehaviour,IPointerEnterHandler,IPointerExitHandle
 		anim.Play ("Rench");
 		if (isFalling) return;
 		isFalling = true;
-		StartCoroutine (fadeIn ());
+		StartCoroutine (WaitAndFall ());
 
 
 
 	}
 
-	IEnumerator fadeIn(){
+	IEnumerator WaitAndFall(){
 		
 		// The drop starts 1.99 s after entry even if the pointer has left.
 		yield return new WaitForSeconds(1.99f);

@@ -14,14 +14,14 @@ public class ToothBrush : MonoBehaviour, IPointerEnterHandler,IPointerExitHandle
 	private Transform bg;
 	void Start () {
 		complete = false;
-		// The intro plays for 2.5 s; bg stays hidden and brushing stays blocked until ResetR runs.
+		// The intro plays for 2.5 s; bg stays hidden and brushing stays blocked until EndIntro runs.
 		anim.Play ("ToothBrushAnimation");
-		Invoke ("ResetR", 2.5f);
+		Invoke ("EndIntro", 2.5f);
 		bg = transform.parent;
 		bg.gameObject.SetActive (false);
 	}
 
-	private void ResetR(){
+	private void EndIntro(){
 
 		anim.Play ("New State");
 		brush.sprite = brushFill[0];
@@ -39,7 +39,7 @@ public class ToothBrush : MonoBehaviour, IPointerEnterHandler,IPointerExitHandle
 	public void OnPointerEnter (PointerEventData eventData)
 	{	
 		print ("BB"+"enter");
-		// Hovers are ignored until ResetR sets isPasteReady, and after completion.
+		// Hovers are ignored until EndIntro sets isPasteReady, and after completion.
 		if (complete || !isPasteReady) {
 			return;
 		}
