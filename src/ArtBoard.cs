@@ -12,14 +12,14 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler, IPointerExitHandler,
 	PointerEventData ed0,ed1;
 	 Rect rect;
 
-	Vector2 vc0,vc1;
+	Vector2 lastPoint,point;
 
 
 
 
 	public void OnPointerDown (PointerEventData eventData){
 		ed1 = eventData;
-		vc0 = Input.mousePosition;
+		lastPoint = Input.mousePosition;
 		// Draws every 0.05 s until OnPointerUp cancels it.
 		InvokeRepeating("KeepDrawing",0, 0.05f) ;
 	}
@@ -30,10 +30,10 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler, IPointerExitHandler,
 	void KeepDrawing()
 	{	
 		print("PPPPPPPPP"+ Input.mousePosition);
-		 vc1 =Input.mousePosition;
-		 print("0\t" + vc0 + "\t\n1" + vc1);
-		DrawLine(tex,(int)(vc0.x),(int)(vc0.y),(int)(vc1.x),(int)(vc1.y),Color.red);
-		vc0 = vc1;
+		 point =Input.mousePosition;
+		 print("0\t" + lastPoint + "\t\n1" + point);
+		DrawLine(tex,(int)(lastPoint.x),(int)(lastPoint.y),(int)(point.x),(int)(point.y),Color.red);
+		lastPoint = point;
 		
 		// A new sprite is made every tick. SetPixel edits reach the GPU only when Apply runs on
 		// pointer up.

@@ -17,7 +17,7 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 	public Color highlightColor = Color.yellow;
 
 	Color normalColor;
-	static Dictionary<string, int> cb = new Dictionary<string, int>()
+	static Dictionary<string, int> careItems = new Dictionary<string, int>()
 	{
 		{ "Diaper", 0},
 		{ "ToyBasket", 1},
@@ -26,7 +26,7 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 		{ "TissueDrag", 4}
 	};
 
-	static Dictionary<string, int> cc = new Dictionary<string, int>()
+	static Dictionary<string, int> dentistTools = new Dictionary<string, int>()
 	{
 		{ "1", 0},
 		{ "2", 1},
@@ -152,8 +152,8 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 			{
 				// Diaper
 				AudioHandler.ado.PlayerA(14);
-				GameObject TT = Instantiate(diaper, Camera.main.transform.position + new Vector3(0, 0, 2), Quaternion.identity)as GameObject;
-				TT.GetComponent<DiaperScript>().iD = idSelf;
+				GameObject diaperClone = Instantiate(diaper, Camera.main.transform.position + new Vector3(0, 0, 2), Quaternion.identity)as GameObject;
+				diaperClone.GetComponent<DiaperScript>().iD = idSelf;
 				ProgressRecord(0);
 
 
@@ -189,10 +189,10 @@ public class DropMe : MonoBehaviour, IDropHandler, IPointerEnterHandler {
 					if (idSelf.GetComponent<KittenAnimation>().mySelf >= 4) {
 						KittenAnimation.IncrementComp();
 					}
-				GameObject CC = Instantiate(cream, Camera.main.transform.position + new Vector3(0, 0, 2), Quaternion.identity)as GameObject;
-					CC.transform.Find("Canvas").GetComponent<Canvas>().worldCamera = Camera.main;
-					CC.GetComponent<PopUpCream>().iD = idSelf;
-					CC.GetComponent<PopUpCream>().Animate();
+				GameObject creamClone = Instantiate(cream, Camera.main.transform.position + new Vector3(0, 0, 2), Quaternion.identity)as GameObject;
+					creamClone.transform.Find("Canvas").GetComponent<Canvas>().worldCamera = Camera.main;
+					creamClone.GetComponent<PopUpCream>().iD = idSelf;
+					creamClone.GetComponent<PopUpCream>().Animate();
 			}
 
 			if (DragMe.go.name == "MilkPack2")

@@ -5,7 +5,7 @@ public class HappyDragAble : MonoBehaviour, IEventSystemHandler, IBeginDragHandl
 {
     RectTransform trRect;
     Vector3 initPosition;
-    float tt=1;
+    float duration=1;
     CanvasGroup cg;
 	public static GameObject goSelf;
 	public GameObject aPointer;
@@ -26,12 +26,12 @@ public class HappyDragAble : MonoBehaviour, IEventSystemHandler, IBeginDragHandl
 	
 	 IEnumerator LerpToInit()
 	 {
-		float ttt=0;
-		while(ttt<tt)
+		float elapsed=0;
+		while(elapsed<duration)
 		{
-			trRect.position=Vector3.Lerp(trRect.position,initPosition,ttt/tt);
+			trRect.position=Vector3.Lerp(trRect.position,initPosition,elapsed/duration);
 			yield return null;
-			ttt+=Time.deltaTime;
+			elapsed+=Time.deltaTime;
 		}
 	 }
 	 

@@ -6,7 +6,7 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
 	public static int done;
 	public RectTransform trRect;
 	Vector3 initPosition;
-	float tt=1;
+	float duration=1;
 	bool isHovered;
 	void Start () {
 		initPosition=new Vector3(0,-200,0);
@@ -31,14 +31,14 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
     
 	IEnumerator LerpToInit()
 	 {
-		float ttt=0;
+		float elapsed=0;
 		done++;
 		AudioHandler.ado.PlayerA(33);
-		while(ttt<tt)
+		while(elapsed<duration)
 		{
-			trRect.localPosition=Vector3.Lerp(trRect.localPosition,initPosition,ttt/tt);
+			trRect.localPosition=Vector3.Lerp(trRect.localPosition,initPosition,elapsed/duration);
 			yield return null;
-			ttt+=Time.deltaTime;
+			elapsed+=Time.deltaTime;
 		}
 		if(done>=4)
 		{

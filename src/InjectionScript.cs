@@ -6,7 +6,7 @@ public class InjectionScript : MonoBehaviour {
 	public Sprite sprtFull,sprtEmpty;
 	public Animator centrifugeAnim;
 	Vector3 position;
-	GameObject gooo;
+	GameObject syringe;
 	public static bool isFilled;
 	// Use this for initialization
 	void Start () {
@@ -19,7 +19,7 @@ public class InjectionScript : MonoBehaviour {
 	/// </summary>
 	void OnEnable(){
 		isFilled = false;
-		gooo = DragMe.go;
+		syringe = DragMe.go;
 		position = transform.position;
 
 		
@@ -31,7 +31,7 @@ public class InjectionScript : MonoBehaviour {
 	public void MoveToParent() {
 		
 		isFilled = true;
-		gooo.GetComponent<Image>().sprite = sprtFull;
+		syringe.GetComponent<Image>().sprite = sprtFull;
 		gameObject.SetActive(false);
 		
 		
@@ -46,6 +46,6 @@ public class InjectionScript : MonoBehaviour {
 	// While empty, the captured image is forced to the empty sprite each frame. This stops once
 	// this object hides itself.
 	if (!isFilled)
-		gooo.GetComponent<Image>().sprite = sprtEmpty;
+		syringe.GetComponent<Image>().sprite = sprtEmpty;
 	}
 }

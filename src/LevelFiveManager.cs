@@ -22,8 +22,8 @@ public class LevelFiveManager : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () 
-	{foreach(bool ii in progress)
-		{if(!ii)return;}
+	{foreach(bool p in progress)
+		{if(!p)return;}
 		
 		lvlComplete.SetActive(true);
 		PlayerPrefs.SetInt("levelAvailable", 2);

@@ -17,8 +17,8 @@ public class ManagerSceneKittenCare : MonoBehaviour {
 	}
 	void Update()
 	{
-		foreach(bool ii in progress)
-		{if(!ii)return;}
+		foreach(bool p in progress)
+		{if(!p)return;}
 		
 		lvlComplete.SetActive(true);
 		PlayerPrefs.SetInt("levelAvailable", 3);

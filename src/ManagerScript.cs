@@ -27,8 +27,8 @@ public class ManagerScript : MonoBehaviour {
                 CallOnce = true;
             }
 		//Completed level
-		foreach(bool ppp in progress){
-			if (ppp ==false){
+		foreach(bool p in progress){
+			if (p ==false){
 				return;
 			}
 		}

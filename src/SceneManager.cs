@@ -18,8 +18,8 @@ public class SceneManager : MonoBehaviour {
 			blur.SetActive(false);}
 		else { blur.SetActive(true);
 			nonBlur.SetActive(false);}
-		foreach(bool ii in progress)
-		{if(!ii)return;}
+		foreach(bool p in progress)
+		{if(!p)return;}
 
 		lvlComplete.SetActive(true);
 

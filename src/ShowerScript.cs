@@ -10,7 +10,7 @@ public class ShowerScript : MonoBehaviour, IEventSystemHandler, IBeginDragHandle
 	RectTransform trRect;
 	Vector3 initPosition;
 	public Vector3 pPosition;
-	float tt=1;
+	float duration=1;
 	CanvasGroup cg;
 	public GameObject spray;
 	Image image;
@@ -105,12 +105,12 @@ public class ShowerScript : MonoBehaviour, IEventSystemHandler, IBeginDragHandle
 	
 	 IEnumerator LerpToInit()
 	 {
-		float ttt=0;
-		while(ttt<tt)
+		float elapsed=0;
+		while(elapsed<duration)
 		{
-			trRect.position=Vector3.Lerp(trRect.position,initPosition,ttt/tt);
+			trRect.position=Vector3.Lerp(trRect.position,initPosition,elapsed/duration);
 			yield return null;
-			ttt+=Time.deltaTime;
+			elapsed+=Time.deltaTime;
 		}
 	 }
 }

@@ -5,10 +5,10 @@ using UnityEngine.UI;
 public class Stain : MonoBehaviour, IPointerEnterHandler {
 float time;
 	int i;
-	PopUpCream pp;
+	PopUpCream popUp;
 	// Use this for initialization
 	void Start () {
-		pp = transform.root.GetComponent<PopUpCream>();
+		popUp = transform.root.GetComponent<PopUpCream>();
 	}
 	
 	public void OnPointerEnter(PointerEventData eventData){
@@ -22,12 +22,12 @@ float time;
 	}
 
 	void Remove(){
-		pp.i+= 1;
+		popUp.i+= 1;
 		// Destroy takes effect at the end of the frame, so transform.root is still reachable
 		// below.
 		Destroy(gameObject);
 		// The third cleaned stain marks task 3 and closes the popup root.
-		if (pp.i>=3)
+		if (popUp.i>=3)
 		{ManagerScript.progress[3]=true;
 			
 			AudioHandler.ado.PlayerA(12);
