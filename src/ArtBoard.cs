@@ -65,8 +65,8 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler, IPointerExitHandler,
 	/// pixel may be left unset.
 	/// </summary>
 	void DrawLine(Texture2D tex, int x0, int y0, int x1, int y1, Color col) {
-		int dy = (int)(y1-y0);
-		int  dx = (int)(x1-x0);
+		int dy = y1-y0;
+		int  dx = x1-x0;
 		int stepx, stepy;
 		
 		if (dy < 0) {dy = -dy; stepy = -1;} else {stepy = 1;}

@@ -17,7 +17,7 @@ public class CameraResizer : MonoBehaviour {
             rec.width = 1;
             rec.height = s;
             rec.x = 0;
-            rec.y = (1 - s) / 2f; ;
+            rec.y = (1 - s) / 2f;
             cam.rect = rec;
         }
         else

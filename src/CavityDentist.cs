@@ -52,7 +52,7 @@ public class CavityDentist : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
 			image.sprite=toothFill[2];
 			bar.sprite=barSprites[2];
 			DentistManager.progress[0]=true;
-			toothHealty.color=new Color(1,1,1,1);
+			toothHealty.color=Color.white;
 			AudioHandler.ado.PlayerA(0);
 			// This object is a child of the parent hidden here, so the coroutine stops and this
 			// stage runs only once.

@@ -44,7 +44,7 @@ public class HappyParticleHover : MonoBehaviour,IPointerEnterHandler {
 		{
 			DropHappyTeeth.progress[1]=true;
 			transform.parent.parent.parent.gameObject.SetActive(false);
-			AudioHandler.ado.AnimateA(4,new Vector3(0,0,0));
+			AudioHandler.ado.AnimateA(4,Vector3.zero);
 			AudioHandler.ado.PlayerA(0);
 		}
 	 }

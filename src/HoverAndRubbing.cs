@@ -54,8 +54,6 @@ public class HoverAndRubbing : MonoBehaviour, IPointerEnterHandler, IPointerExit
     {
         if (mytype == PopUpType.hoverTime)
         {
-            float t = Time.time / myTimer;
-            int i = (int)Mathf.Round(t * (sprtsBar.Length - 1));            
             bars.sprite = sprtsBar[BarIndex()];
         }
     }

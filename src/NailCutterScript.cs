@@ -26,7 +26,7 @@ public class NailCutterScript : MonoBehaviour {
 		if(count>=5)
 		{
 			Invoke("DeActive", 1.4f);
-			AudioHandler.ado.AnimateA(0, new Vector3(0, 0, 0));
+			AudioHandler.ado.AnimateA(0, Vector3.zero);
 			AudioHandler.ado.PlayerA(12);
 			SceneManager.progress[3] = true;
 		}

@@ -7,7 +7,7 @@ public class RoomButtonClick : MonoBehaviour
 	private Button MyButton; 
 	void Start()  
 	{ 
-		MyButton = transform.GetComponent<Button>() as Button; 
+		MyButton = transform.GetComponent<Button>(); 
 		if (MyButton) { MyButton.onClick.AddListener(() => { MyFunction(); MyOtherFunction(); }); } 
 	}
 	public void OnPointerClick()

@@ -8,8 +8,7 @@ public class SpritePositionSetter : MonoBehaviour {
 	void Start ()
 	{
 		cam = Camera.main;
-		var a = cam.ScreenToWorldPoint(new Vector3(Screen.width*x, Screen.height*y,cam.farClipPlane));
-		transform.position = a;
+		transform.position = cam.ScreenToWorldPoint(new Vector3(Screen.width*x, Screen.height*y,cam.farClipPlane));
 	}   
 	void Update () {}
 	

@@ -65,7 +65,7 @@ public class TeethScript : MonoBehaviour,IPointerEnterHandler,IPointerExitHandle
 			transform.localPosition = Vector3.Lerp (transform.localPosition, transform.localPosition - new Vector3 (0, 100, 0), Time.deltaTime * 5);
 			yield return null;
 		}
-		tUpperFinal.color=new Color(1,1,1,1);
+		tUpperFinal.color=Color.white;
 		// Each tooth falls once, so each adds one.
 		done ++;
 		print ("done\t"+done);
