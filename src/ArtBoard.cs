@@ -9,8 +9,6 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler, IPointerExitHandler,
 	public Texture2D tex;
 	public Image img;
 	
-	PointerEventData ed0,ed1;
-	 Rect rect;
 
 	Vector2 lastPoint,point;
 
@@ -18,7 +16,6 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler, IPointerExitHandler,
 
 
 	public void OnPointerDown (PointerEventData eventData){
-		ed1 = eventData;
 		lastPoint = Input.mousePosition;
 		// Draws every 0.05 s until OnPointerUp cancels it.
 		InvokeRepeating("KeepDrawing",0, 0.05f) ;
